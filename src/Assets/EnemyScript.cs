@@ -130,6 +130,9 @@ public class EnemyScript : MonoBehaviour
                 HP = currentFloor * 4;
             }
 
+            health = HP;
+            MAXHP = HP;
+
             activateBehavior();
         }
 
