@@ -24,20 +24,21 @@ public static class MainScene
         Player();
         new GameObject("GameManager").AddComponent<GameManager>().genStyle = genStyle;
         new GameObject("HP Bar").AddComponent<HPBARScript>();
-        GameObject exit = new GameObject("Exit Button");
-        Button button = exit.AddComponent<Button>();
-        exit.AddComponent<ExitButtonScript>().self = button;
+        Button button = ExitButton();
 
         // One room around the player, as a chunk scene would hold it.
         Spawner(new Vector3(4, 4, 0), new Vector3(3, 3, 0), Enemy(EnemyScript.EnemyType.basic, 2), Enemy(EnemyScript.EnemyType.sniper, 1.5f),
             Enemy(EnemyScript.EnemyType.tank, 1), Enemy(EnemyScript.EnemyType.jumper, 6));
-        GameObject breakable = Make("Breakable Wall", new Vector3(-3, 3, 0));
-        breakable.tag = "Breakable Wall";
-        BreakableScript breakableScript = breakable.AddComponent<BreakableScript>();
-        breakableScript.HP = 3;
-        breakableScript.spriteRenderer = breakable.AddComponent<SpriteRenderer>();
-        breakableScript.debris = Debris();
+        Breakable(new Vector3(-3, 3, 0));
         Wall(new Vector3(-4, -2, 0));
+        return button;
+    }
+
+    public static Button ExitButton()
+    {
+        GameObject exit = new GameObject("Exit Button");
+        Button button = exit.AddComponent<Button>();
+        exit.AddComponent<ExitButtonScript>().self = button;
         return button;
     }
 
@@ -123,6 +124,17 @@ public static class MainScene
         return coin;
     }
 
+    public static BreakableScript Breakable(Vector3 position)
+    {
+        GameObject wall = Make("Breakable Wall", position);
+        wall.tag = "Breakable Wall";
+        BreakableScript breakable = wall.AddComponent<BreakableScript>();
+        breakable.HP = 3;
+        breakable.spriteRenderer = wall.AddComponent<SpriteRenderer>();
+        breakable.debris = Debris();
+        return breakable;
+    }
+
     public static GameObject Debris()
     {
         GameObject debris = Prefab("Debris");
@@ -154,7 +166,7 @@ public static class MainScene
     }
 
     // A prefab is kept out of play; the game makes live copies of it.
-    static GameObject Prefab(string name)
+    public static GameObject Prefab(string name)
     {
         GameObject prefab = new GameObject(name);
         prefab.SetActive(false);

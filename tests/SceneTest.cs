@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -9,5 +10,19 @@ public abstract class SceneTest
     protected SceneTest()
     {
         Engine.Reset();
+    }
+
+    protected static T[] Live<T>()
+    {
+        return UnityEngine.Object.FindObjectsOfType<T>();
+    }
+
+    protected static void RunUntil(Func<bool> done)
+    {
+        while (!done())
+        {
+            Assert.True(Time.time < 20, "timed out");
+            Engine.Step();
+        }
     }
 }
