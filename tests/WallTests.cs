@@ -4,6 +4,12 @@ using Xunit;
 
 public class WallTests : SceneTest
 {
+    static void AssertBrokenIntoFourDebrisAt(Vector2 position)
+    {
+        Assert.Empty(Live<BreakableScript>());
+        Assert.Equal(4, Live<DebriScript>().Count(d => ((Vector2)d.transform.position).Equals(position)));
+    }
+
     [Fact]
     public void ABreakableWallGreysWithItsHPAndBelowOneBreaksIntoFourDebris()
     {
@@ -16,8 +22,7 @@ public class WallTests : SceneTest
             wall.TakeDamage(1);
         }
         Engine.Step();
-        Assert.Empty(Live<BreakableScript>());
-        Assert.Equal(4, Live<DebriScript>().Count(d => ((Vector2)d.transform.position).Equals(new Vector2(2, 3))));
+        AssertBrokenIntoFourDebrisAt(new Vector2(2, 3));
     }
 
     [Fact]
@@ -32,8 +37,7 @@ public class WallTests : SceneTest
 
         GameObject.Find("Player Mask").transform.position = new Vector3(2, 2.5f, 0);
         Engine.Step();
-        Assert.Empty(Live<BreakableScript>());
-        Assert.Equal(4, Live<DebriScript>().Count(d => ((Vector2)d.transform.position).Equals(new Vector2(2, 3))));
+        AssertBrokenIntoFourDebrisAt(new Vector2(2, 3));
     }
 
     [Fact]
