@@ -79,12 +79,13 @@ namespace UnityEngine
                 Vector2 m = origin - (Vector2)circle.transform.position;
                 float b = m.x * d.x + m.y * d.y;
                 float room = b * b - (m.x * m.x + m.y * m.y - circle.radius * circle.radius);
-                if ((layerMask & 1 << circle.gameObject.layer) == 0 || room < 0 || -b + Math.Sqrt(room) < 0)
+                if ((layerMask & 1 << circle.gameObject.layer) == 0 || room < 0)
                 {
                     continue;
                 }
-                float along = Math.Max(0, -b - (float)Math.Sqrt(room));
-                if (along <= distance)
+                float root = (float)Math.Sqrt(room);
+                float along = Math.Max(0, -b - root);
+                if (-b + root >= 0 && along <= distance)
                 {
                     distance = along;
                     nearest.collider = circle;
@@ -132,7 +133,7 @@ namespace UnityEngine
 
         static void Touch(Collider2D own, Collider2D other)
         {
-            foreach (MonoBehaviour behaviour in own.gameObject.components.OfType<MonoBehaviour>().ToArray())
+            foreach (MonoBehaviour behaviour in own.gameObject.components.OfType<MonoBehaviour>())
             {
                 Engine.Send(behaviour, "OnTriggerEnter2D", other);
             }
