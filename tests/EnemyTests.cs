@@ -69,6 +69,12 @@ public class EnemyTests : SceneTest
         MainScene.Wall(new Vector3(0, 2.5f, 0));
         Engine.Step();
         Assert.Equal(new Vector3(0, 5, 0), line.GetPosition(1));
+        EnemyBulletScript[] fired = Live<EnemyBulletScript>();
+        for (int frame = 0; frame < 180; frame++)
+        {
+            Engine.Step();
+            Assert.All(Live<EnemyBulletScript>(), bullet => Assert.Contains(bullet, fired));
+        }
     }
 
     [Fact]

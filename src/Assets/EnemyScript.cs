@@ -402,15 +402,14 @@ public class EnemyScript : MonoBehaviour
         if (isPlayerClose == true && isPlayerVis == true)
         {
             AIState += 1;
+            Instantiate(EnemyBulletSniper, transform.position, transform.rotation);
+
+            AIStateRunning = false;
+
+            lineWidth = 0f;
+
+            StartCoroutine(PlaySound(shootSound1, enemyAudioSource));
         }
-        Instantiate(EnemyBulletSniper, transform.position, transform.rotation);
-
-        AIStateRunning = false;
-
-        lineWidth = 0f;
-
-        StartCoroutine(PlaySound(shootSound1, enemyAudioSource));
-
     }
 
     public void DrawLine()
