@@ -138,7 +138,7 @@ public static class MainScene
     public static GameObject Debris()
     {
         GameObject debris = Prefab("Debris");
-        DebriScript script = debris.AddComponent<DebriScript>();
+        DebrisScript script = debris.AddComponent<DebrisScript>();
         script.force = 2;
         script.rotationSpeed = 5;
         script.rb2D = debris.AddComponent<Rigidbody2D>();

@@ -7,7 +7,7 @@ public class WallTests : SceneTest
     static void AssertBrokenIntoFourDebrisAt(Vector2 position)
     {
         Assert.Empty(Live<BreakableScript>());
-        Assert.Equal(4, Live<DebriScript>().Count(d => ((Vector2)d.transform.position).Equals(position)));
+        Assert.Equal(4, Live<DebrisScript>().Count(d => ((Vector2)d.transform.position).Equals(position)));
     }
 
     [Fact]
@@ -44,7 +44,7 @@ public class WallTests : SceneTest
     public void DebrisIsPushedOffRaisedAndSpinsDownToRest()
     {
         MainScene.Player();
-        DebriScript debris = Object.Instantiate(MainScene.Debris(), new Vector3(1, 1, 0), Quaternion.identity).GetComponent<DebriScript>();
+        DebrisScript debris = Object.Instantiate(MainScene.Debris(), new Vector3(1, 1, 0), Quaternion.identity).GetComponent<DebrisScript>();
         Engine.Step();
         Assert.Equal(3.15f, debris.transform.position.z);
         Assert.True(Vector3.Distance(debris.rb2D.velocity, Vector3.zero) > 0);

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class DebriScript : MonoBehaviour
+public class DebrisScript : MonoBehaviour
 {
     public Vector2 direction;
     public float force;
