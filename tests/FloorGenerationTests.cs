@@ -33,6 +33,16 @@ public class FloorGenerationTests : SceneTest
     }
 
     [Fact]
+    public void StyleBRollsReachTheirLastCases()
+    {
+        for (int floor = 1; floor < 300; floor++)
+        {
+            Floor("Style B");
+        }
+        Assert.Subset(Floor("Style B").ToHashSet(), new[] { "N3C", "Z3C", "X3C", "LSA1", "LTA1", "LTB1", "LCCT1" }.ToHashSet());
+    }
+
+    [Fact]
     public void FourRowLoadsRoomsHallwaysVerticalHallsAndOneExit()
     {
         string[] scenes = Floor("Four Row");

@@ -239,7 +239,7 @@ public class GameManager : MonoBehaviour
     {
         if (SlotStep1Loaded == false)
         {
-            switch (UnityEngine.Random.Range(1, 9))
+            switch (UnityEngine.Random.Range(1, 10))
             {
                 case 1:
                     loadSceneWithName("N1A");
@@ -281,7 +281,7 @@ public class GameManager : MonoBehaviour
         }
         if (SlotStep2Loaded == false)
         {
-            switch (UnityEngine.Random.Range(1, 9))
+            switch (UnityEngine.Random.Range(1, 10))
             {
                 case 1:
                     loadSceneWithName("Z1A");
@@ -323,7 +323,7 @@ public class GameManager : MonoBehaviour
         }
         if (SlotStep3Loaded == false)
         {
-            switch (UnityEngine.Random.Range(1, 9))
+            switch (UnityEngine.Random.Range(1, 10))
             {
                 case 1:
                     loadSceneWithName("X1A");
@@ -366,7 +366,7 @@ public class GameManager : MonoBehaviour
 
         if (SlotR1Loaded == false)
         {
-            switch (UnityEngine.Random.Range(1, 10))
+            switch (UnityEngine.Random.Range(1, 12))
             {
                 case 1:
                     loadSceneWithName("LCA1");
@@ -416,7 +416,7 @@ public class GameManager : MonoBehaviour
         }
         if (SlotR2Loaded == false)
         {
-            switch (UnityEngine.Random.Range(1, 11))
+            switch (UnityEngine.Random.Range(1, 12))
             {
                 case 1:
                     loadSceneWithName("LCB1");
@@ -466,7 +466,7 @@ public class GameManager : MonoBehaviour
         }
         if (SlotR3Loaded == false)
         {
-            switch (UnityEngine.Random.Range(1, 11))
+            switch (UnityEngine.Random.Range(1, 12))
             {
                 case 1:
                     loadSceneWithName("LCC1");
