@@ -60,28 +60,28 @@ public class EnemySpawnerScript : MonoBehaviour
         }
     }
 
-    public void ChooseEnemies(ref GameObject objectAlpha)
+    public void ChooseEnemies(ref GameObject enemySlot)
     {
         int probability = Random.Range(1, 101);
 
         if (probability >= 0 && probability < 25)
         {
-            objectAlpha = basic;
+            enemySlot = basic;
         }
 
         if (probability >= 25 && probability < 50)
         {
-            objectAlpha = sniper;
+            enemySlot = sniper;
         }
 
         if (probability >= 50 && probability < 75)
         {
-            objectAlpha = tank;
+            enemySlot = tank;
         }
 
         if (probability >= 75 && probability < 101)
         {
-            objectAlpha = jumper;
+            enemySlot = jumper;
         }
     }
 
